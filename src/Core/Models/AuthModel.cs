@@ -1,0 +1,8 @@
+namespace Core.Models
+{
+    public class AuthModel
+    {
+        public Guid Id { get; set; }
+        public string Key { get; set; } = string.Empty;
+    }
+}
