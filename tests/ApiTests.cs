@@ -26,8 +26,9 @@ namespace Web_API.Tests
 
         private async Task<List<T>> Get<T>(string url) => await client.GetFromJsonAsync<List<T>>(url);
 
-        private async Task<string> ReceiveMail()
+        private async Task<string> NewKey()
         {
+            Task<string> response = client.GetStringAsync("api/Auth/GenerateNewKey");
             using TcpClient connection = await listener.AcceptTcpClientAsync();
             StreamReader reader = new(connection.GetStream());
             StreamWriter writer = new(connection.GetStream()) { AutoFlush = true };
@@ -46,7 +47,8 @@ namespace Web_API.Tests
                 }
                 await writer.WriteAsync("250 ok\r\n");
             }
-            return mail;
+            await response;
+            return mail.Trim().Split('\n')[^1];
         }
 
         [Fact]
@@ -72,9 +74,7 @@ namespace Web_API.Tests
         [Fact]
         public async Task MailedKeyValidatesAndNoMailIsAnError()
         {
-            Task<string> mail = ReceiveMail();
-            Assert.Equal("", await client.GetStringAsync("api/Auth/GenerateNewKey"));
-            string key = (await mail).Trim().Split('\n')[^1];
+            string key = await NewKey();
             Assert.Equal(OK, await Post($"api/Auth/ValidateKey?key={key}"));
             Assert.Equal(Unauthorized, await Post("api/Auth/ValidateKey?key=wrong"));
             listener.Stop();
@@ -93,8 +93,10 @@ namespace Web_API.Tests
             BookingModel booking = Assert.Single(await Get<BookingModel>("api/Booking/GetAllBookings"));
             Assert.False(booking.Approved);
             Assert.DoesNotContain("VEVENT", await client.GetStringAsync("api/Ical/icsfile"));
-            Assert.Equal(NotFound, await Post($"api/Booking/ApproveBooking?id={Guid.NewGuid()}"));
-            Assert.Equal(OK, await Post($"api/Booking/ApproveBooking?id={booking.Id}"));
+            string approve = $"api/Booking/ApproveBooking?key={await NewKey()}&id=";
+            Assert.Equal(NotFound, await Post(approve + Guid.NewGuid()));
+            Assert.Equal(Unauthorized, await Post($"api/Booking/ApproveBooking?key=wrong&id={booking.Id}"));
+            Assert.Equal(OK, await Post(approve + booking.Id));
             Assert.Contains("DTSTART;VALUE=DATE:20270701", await client.GetStringAsync("api/Ical/icsfile"));
             (bo.StartDate, bo.EndDate) = (bo.EndDate, bo.StartDate);
             Assert.Equal(OK, await Post(request, bo));

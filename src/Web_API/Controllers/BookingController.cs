@@ -44,8 +44,12 @@ namespace Web_API.Controllers
         }
 
         [HttpPost("ApproveBooking")]
-        public async Task<IActionResult> ApproveBooking(string id)
+        public async Task<IActionResult> ApproveBooking(string id, string key, IAuthorizationServices authServices)
         {
+            if (!await authServices.Authorize(key))
+            {
+                return StatusCode(401);
+            }
             BookingModel? booking = await _bookingService.ApproveBooking(id);
             return booking != null ? Ok(booking) : NotFound();
         }
