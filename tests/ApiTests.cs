@@ -47,7 +47,7 @@ namespace Web_API.Tests
                 }
                 await writer.WriteAsync("250 ok\r\n");
             }
-            await response;
+            Assert.Equal("", await response);
             return mail.Trim().Split('\n')[^1];
         }
 
