@@ -32,8 +32,8 @@ namespace Web_API.Controllers
         {
 
 
-            bool keyGenerated = await _authServices.Authorize(key);
-            if (keyGenerated)
+            bool isAuthorized = await _authServices.Authorize(key);
+            if (isAuthorized)
             {
                 return Ok();
             }
