@@ -67,9 +67,9 @@ namespace Web_API.Controllers
         {
             try
             {
-                bool isAddedToDB = await _ideaRepo.DeleteOneIdea(id);
+                bool isDeleted = await _ideaRepo.DeleteOneIdea(id);
 
-                if (isAddedToDB)
+                if (isDeleted)
                 {
                     return Ok();
                 }
